@@ -1,4 +1,5 @@
 using ElleLia.Core.UI.Logic;
+using ElleLia.Core.UI.Presentation;
 using ElleLia.VF.Save.Logic;
 using ElleLia.VF.Tutorial.Notes.Logic;
 using DG.Tweening;
@@ -9,6 +10,11 @@ namespace ElleLia.VF.Tutorial.Notes.Presentation
 {
     public partial class NotesUIController : PanelController
     {
+        private readonly ISaveProjectManager _saveProjectManager;
+        private ITutorialNotesSceneManager _notesManager;
+        private PanelElement _container;
+        private TextMeshProUGUI _specialNote;
+
         public NotesUIController(ref PanelControllerBaseData p_baseData) : base(ref p_baseData)
         {
             // The save manager comes from the project container, while the notes manager is

@@ -1,0 +1,7 @@
+namespace ElleLia.Core.Architecture.Data
+{
+    public interface IObjectContainer
+    {
+        ISceneContainer Scene { get; }
+    }
+}

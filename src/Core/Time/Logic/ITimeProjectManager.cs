@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.Core.Time.Logic
+{
+    public interface ITimeProjectManager
+    {
+        event Action OnCustomTick;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleLia.VF.Save.Logic
+{
+    public interface ISaveProjectManager
+    {
+        event Action OnPostGameplayLoad;
+    }
+}
