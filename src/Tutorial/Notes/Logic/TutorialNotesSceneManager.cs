@@ -51,6 +51,8 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
             _coroutinesManager.StopAllCoroutines(this);
             OnNoteCreated = null;
             OnNoteDestroyed = null;
+            _notes.ForEach(l_note => l_note.OnDestroyed -= NoteDestoyedHandler);
+            _specialNote?.OnDestroyed -= DisableSpecialNote;
             
             _timeManager.OnCustomTick -= TickHandler;
             _saveProjectManager.OnPostGameplayLoad -= PostGameLoadHandler;
@@ -88,10 +90,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
         public void EnableSpecialNote(TutorialNoteSO p_note)
         {
             _specialNote = p_note;
-            // A new lambda is added each call and never removed, so re-enabling the same asset
-            // stacks handlers; the null and identity check in DisableSpecialNote keeps extra calls
-            // harmless.
-            _specialNote.OnDestroyed += (n) => { DisableSpecialNote(n); };
+            _specialNote.OnDestroyed += DisableSpecialNote;
             _specialNote.Activate(_playerContainer);
             
             OnSpecialNoteEnabled?.Invoke(_specialNote);
@@ -106,6 +105,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
             // Raised before Deactivate so listeners still see the note active.
             OnSpecialNoteDisabled?.Invoke(_specialNote);
             
+            _specialNote.OnDestroyed -= DisableSpecialNote;
             _specialNote.Deactivate(_playerContainer);
             _specialNote = null;
         }
@@ -149,6 +149,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
         private void PostGameLoadHandler()
         {
             _coroutinesManager.StopAllCoroutines(this);
+            _notes.ForEach(l_note => l_note.OnDestroyed -= NoteDestoyedHandler);
             _notes.Clear();
         }
 
