@@ -51,7 +51,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
             _coroutinesManager.StopAllCoroutines(this);
             OnNoteCreated = null;
             OnNoteDestroyed = null;
-            _notes.ForEach(l_note => l_note.OnDestroyed -= NoteDestoyedHandler);
+            _notes.ForEach(l_note => l_note.OnDestroyed -= NoteDestroyedHandler);
             _specialNote?.OnDestroyed -= DisableSpecialNote;
             
             _timeManager.OnCustomTick -= TickHandler;
@@ -110,12 +110,12 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
             _specialNote = null;
         }
 
-        private void NoteDestoyedHandler(TutorialNoteSO p_note)
+        private void NoteDestroyedHandler(TutorialNoteSO p_note)
         {
             // Removal first so that handlers of OnNoteDestroyed see the list without this note.
             _notes.Remove(p_note);
 
-            p_note.OnDestroyed -= NoteDestoyedHandler;
+            p_note.OnDestroyed -= NoteDestroyedHandler;
             p_note.Deactivate(_playerContainer);
             
             OnNoteDestroyed?.Invoke(p_note);
@@ -136,7 +136,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
         {
             _notes.Add(p_note);
 
-            p_note.OnDestroyed += NoteDestoyedHandler;
+            p_note.OnDestroyed += NoteDestroyedHandler;
             p_note.Activate(_playerContainer);
             
             OnNoteCreated?.Invoke(p_note);
@@ -149,7 +149,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
         private void PostGameLoadHandler()
         {
             _coroutinesManager.StopAllCoroutines(this);
-            _notes.ForEach(l_note => l_note.OnDestroyed -= NoteDestoyedHandler);
+            _notes.ForEach(l_note => l_note.OnDestroyed -= NoteDestroyedHandler);
             _notes.Clear();
         }
 
