@@ -72,14 +72,14 @@ namespace ElleLia.VF.Example
         public List<(string Text, float Alpha)> Items =>
             _list.RuntimeElements.Select(l_item => (l_item.GetComponent<TextMeshProUGUI>().text, l_item.GetComponent<CanvasGroup>().alpha)).ToList();
 
-        public T CreateNote<T>(string p_entry, float p_delayTime = 0f, float p_destroyTime = 0f, bool p_prevedDoubling = false) where T : TutorialNoteSO, new()
+        public T CreateNote<T>(string p_entry, float p_delayTime = 0f, float p_destroyTime = 0f, bool p_preventDoubling = false) where T : TutorialNoteSO, new()
         {
             var l_note = ScriptableObject.CreateInstance<T>();
             SetField(l_note, "_format", new LocalizedString { TableReference = "Tutorial", TableEntryReference = p_entry });
             SetField(l_note, "_delayTime", p_delayTime);
             SetField(l_note, "_isTimeDestroy", p_destroyTime > 0f);
             SetField(l_note, "_destroyTime", p_destroyTime);
-            SetField(l_note, "_prevedDoubling", p_prevedDoubling);
+            SetField(l_note, "_prevedDoubling", p_preventDoubling);
             return l_note;
         }
 

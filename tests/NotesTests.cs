@@ -37,9 +37,9 @@ namespace ElleLia.VF.Tests
         [Fact]
         public void PreventDoublingIgnoresOnlyTheExactTypeShown()
         {
-            _scene.Notes.CreateNote(_scene.CreateNote<TutorialNoteSO>("Move", p_prevedDoubling: true));
-            _scene.Notes.CreateNote(_scene.CreateNote<TutorialNoteSO>("Jump", p_prevedDoubling: true));
-            _scene.Notes.CreateNote(_scene.CreateNote<PlayerPanelsTutorialNoteSO>("PlayerPanels", p_prevedDoubling: true));
+            _scene.Notes.CreateNote(_scene.CreateNote<TutorialNoteSO>("Move", p_preventDoubling: true));
+            _scene.Notes.CreateNote(_scene.CreateNote<TutorialNoteSO>("Jump", p_preventDoubling: true));
+            _scene.Notes.CreateNote(_scene.CreateNote<PlayerPanelsTutorialNoteSO>("PlayerPanels", p_preventDoubling: true));
 
             Assert.Equal(new[] { "Use WASD to move", "Press Tab to open your panels" }, _scene.Items.ConvertAll(l_item => l_item.Text));
         }

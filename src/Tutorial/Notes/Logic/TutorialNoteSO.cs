@@ -32,7 +32,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
         public string Format => _format.GetLocalizedString();
         public float DelayTime => _delayTime;
         public bool IsTimeDestroy => _isTimeDestroy;
-        public bool PrevedDoubling => _prevedDoubling;
+        public bool PreventDoubling => _prevedDoubling;
 
         /// <summary>
         /// Notes are assets, so state like _timer and subscribers is shared by every use of the

@@ -74,7 +74,7 @@ namespace ElleLia.VF.Tutorial.Notes.Logic
         {
             // Only notes already shown count; a note still waiting on its delay is not seen, so
             // two delayed notes of one type can both appear.
-            if (p_note.PrevedDoubling && IsAnyOfTypeActive(p_note.GetType()))
+            if (p_note.PreventDoubling && IsAnyOfTypeActive(p_note.GetType()))
                 return;
 
             // Zero or negative delay shows the note at once, skipping a coroutine frame.
